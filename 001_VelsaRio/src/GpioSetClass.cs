@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace VelsaRio
+{
+    /// <summary>
+    /// COM coclass wrapper for general-purpose pins; the DispIds fix each method's dispatch number.
+    /// </summary>
+    [Guid("1AA5C273-1A85-4A50-BEBB-19922FDB4FB2")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(2)]
+    [ComImport]
+    public class GpioSetClass : IGpioSet, GpioSet
+    {
+        /// <summary>
+        /// Both arguments are ref uint, so the id buffer comes back as a single value.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        public virtual extern void EnumerateGpios(ref uint pdwGpioIds, ref uint pdwGpiosCount);
+
+        /// <summary>
+        /// index selects a pin; the state and amplifier type are passed as enums.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        public virtual extern void SetGpoState(int index, GPO_EV_REF_STATE eGpoEvRefState, GPO_AMP_TYPE eGpoAmpType);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        public virtual extern void GetGpiState(ref uint state);
+    }
+}

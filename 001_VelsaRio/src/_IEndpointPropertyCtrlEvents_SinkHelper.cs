@@ -1,0 +1,22 @@
+namespace VelsaRio
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Sink object for one event connection; a nonzero cookie marks it as connected, zero as not
+    /// yet advised.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class _IEndpointPropertyCtrlEvents_SinkHelper : _IEndpointPropertyCtrlEvents
+    {
+        /// <summary>
+        /// Zero means no connection is active; any other value is the connection-point cookie.
+        /// </summary>
+        public int m_dwCookie;
+
+        internal _IEndpointPropertyCtrlEvents_SinkHelper()
+        {
+            this.m_dwCookie = 0;
+        }
+    }
+}

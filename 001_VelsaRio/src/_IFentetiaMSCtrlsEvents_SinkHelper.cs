@@ -1,0 +1,21 @@
+namespace VelsaRio
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Sink object for one event connection; a nonzero cookie marks it as connected.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class _IFentetiaMSCtrlsEvents_SinkHelper : _IFentetiaMSCtrlsEvents
+    {
+        /// <summary>
+        /// Zero means no connection is active; any other value is the connection-point cookie.
+        /// </summary>
+        public int m_dwCookie;
+
+        internal _IFentetiaMSCtrlsEvents_SinkHelper()
+        {
+            this.m_dwCookie = 0;
+        }
+    }
+}

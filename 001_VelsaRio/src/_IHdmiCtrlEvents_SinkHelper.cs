@@ -1,0 +1,21 @@
+namespace VelsaRio
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Sink object for one event connection; a nonzero cookie marks it as connected.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
+    public sealed class _IHdmiCtrlEvents_SinkHelper : _IHdmiCtrlEvents
+    {
+        /// <summary>
+        /// Zero means no connection is active; any other value is the connection-point cookie.
+        /// </summary>
+        public int m_dwCookie;
+
+        internal _IHdmiCtrlEvents_SinkHelper()
+        {
+            this.m_dwCookie = 0;
+        }
+    }
+}
