@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace VelsaRio
@@ -15,12 +16,14 @@ namespace VelsaRio
         /// <summary>
         /// The caller allocates pJackIds; the mask comes back through a 64-bit ref.
         /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern void EnumerateJacksEx([Out] uint[] pJackIds, ref ulong pdwMask);
 
         /// <summary>
         /// The description comes back as a VARIANT.
         /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
         public virtual extern void GetJackAssociation([MarshalAs(UnmanagedType.Struct)] out object pDesc, uint dwJackId);
     }

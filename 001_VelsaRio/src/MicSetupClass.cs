@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace VelsaRio
@@ -13,33 +14,42 @@ namespace VelsaRio
     [ComImport]
     public class MicSetupClass : IMicSetup, MicSetup
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern void SetPrimaryDeviceId(int deviceid);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
         public virtual extern void SetInstanceId(int Id);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(3)]
         public virtual extern void enableDSPXEnhance(int flag);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
         public virtual extern void setDSPXEnhanceLevel(int level);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern void enableDSPBoardVol(int flag);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         public virtual extern void setDSPBoardVolLevel(int level);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(7)]
         public virtual extern void enableDSPFwdGain(int flag);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(8)]
         public virtual extern void setDSPFwdGainLevel(int level);
 
         /// <summary>
         /// The bool crosses as a single byte because of UnmanagedType.U1.
         /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(9)]
         public virtual extern void changeXLIVEMode([MarshalAs(UnmanagedType.U1)] bool xliveRun);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace VelsaRio
@@ -15,15 +16,19 @@ namespace VelsaRio
         /// <summary>
         /// The flag is an int aliased as bool; setters take it by ref and getters through out.
         /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern void set2ch48kOscPriority([In][ComAliasName("VelsaRio.bool")] ref int pFlag);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
         public virtual extern void get2ch48kOscPriority([ComAliasName("VelsaRio.bool")] out int pFlag);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(3)]
         public virtual extern void set2ch44_1kOscPriority([In][ComAliasName("VelsaRio.bool")] ref int pFlag);
 
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
         public virtual extern void get2ch44_1kOscPriority([ComAliasName("VelsaRio.bool")] out int pFlag);
     }
