@@ -52,6 +52,20 @@ typedef struct { void **vtable; long references; unsigned count; Endpoint *items
 static Endpoint endpoints[MAX_ENDPOINTS];
 static unsigned endpointCount;
 
+/* Registered IMMNotificationClient objects; slot 4 of their vtable is OnDeviceAdded, slot 5
+ * OnDeviceRemoved. */
+#define MAX_CLIENTS 8
+typedef HRESULT (*DeviceNotification)(void *client, const WCHAR *id);
+typedef struct { void **vtable; } Unknown;
+static Unknown *clients[MAX_CLIENTS];
+static unsigned clientCount;
+
+static void Notify(int slot, const WCHAR *id)
+{
+    for (unsigned i = 0; i < clientCount; i++)
+        ((DeviceNotification)clients[i]->vtable[slot])(clients[i], id);
+}
+
 static const GUID CLSID_MMDeviceEnumerator = {0xBCDE0395, 0xE52F, 0x467C, {0x8E, 0x3D, 0xC4, 0x57, 0x92, 0x91, 0x69, 0x2E}};
 static const GUID IID_IAudioEndpointVolume = {0x5CDF2C82, 0x841E, 0x4546, {0x97, 0x22, 0x0C, 0xF7, 0x40, 0x78, 0x22, 0x9A}};
 static const GUID PKEY_Device = {0xA45C254E, 0xDF1C, 0x4EFD, {0x80, 0x20, 0x67, 0xD1, 0x46, 0xA8, 0x50, 0xE0}};
@@ -235,7 +249,29 @@ static HRESULT EnumAudioEndpoints(void *self, int flow, uint32_t stateMask, Coll
     return S_OK;
 }
 
-static void *enumeratorTable[] = {QueryInterface, Fixed, Fixed, EnumAudioEndpoints, NotImplemented, NotImplemented, NotImplemented, NotImplemented};
+static HRESULT RegisterEndpointNotificationCallback(void *self, Unknown *client)
+{
+    (void)self;
+    if (clientCount == MAX_CLIENTS)
+        return E_INVALIDARG;
+    clients[clientCount++] = client;
+    return S_OK;
+}
+
+static HRESULT UnregisterEndpointNotificationCallback(void *self, Unknown *client)
+{
+    (void)self;
+    for (unsigned i = 0; i < clientCount; i++)
+        if (clients[i] == client)
+        {
+            clients[i] = clients[--clientCount];
+            return S_OK;
+        }
+    return E_INVALIDARG;
+}
+
+static void *enumeratorTable[] = {QueryInterface, Fixed, Fixed, EnumAudioEndpoints, NotImplemented, NotImplemented,
+                                  RegisterEndpointNotificationCallback, UnregisterEndpointNotificationCallback};
 static void *enumerator = enumeratorTable;
 
 long CoCreateInstance(const GUID *classId, void *outer, uint32_t context, const GUID *interfaceId, void **instance)
@@ -265,7 +301,8 @@ HRESULT PropVariantClear(PROPVARIANT *value)
 
 /* The caller's side: an endpoint of flow 0 (playback) or 1 (recording), with its id, name,
  * description, state (1 active) and format (a WAVEFORMATEX or WAVEFORMATEXTENSIBLE of
- * formatSize bytes). Its volume starts at full and unmuted. Returns 0, or -1 when full. */
+ * formatSize bytes). Its volume starts at full and unmuted, and the registered clients are told
+ * that it was added. Returns 0, or -1 when full. */
 int AddEndpoint(int flow, const WCHAR *id, const WCHAR *name, const WCHAR *description, uint32_t state, const void *format, uint32_t formatSize)
 {
     if (endpointCount == MAX_ENDPOINTS || formatSize > MAX_FORMAT)
@@ -283,14 +320,17 @@ int AddEndpoint(int flow, const WCHAR *id, const WCHAR *name, const WCHAR *descr
     endpoint->formatSize = formatSize;
     endpoint->level = 1;
     endpoint->mute = 0;
+    Notify(4, endpoint->id);
     return 0;
 }
 
-/* Removes every endpoint, so that a caller starts from an empty service. */
+/* Removes every endpoint, telling the registered clients, so that a caller starts from an empty
+ * service. */
 void RemoveEndpoints(void)
 {
     for (unsigned i = 0; i < endpointCount; i++)
     {
+        Notify(5, endpoints[i].id);
         free(endpoints[i].id);
         free(endpoints[i].name);
         free(endpoints[i].description);

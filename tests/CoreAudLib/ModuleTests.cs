@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using b;
-using CoreAudLib;
 using Xunit;
 
 namespace Tests.CoreAudLib
 {
+    [Collection("Core Audio")]
     public unsafe class ModuleTests
     {
         static readonly List<string> calls = new List<string>();
@@ -22,27 +22,6 @@ namespace Tests.CoreAudLib
             void** end = (void**)Module1._decode_pointer(Module1.__onexitend_app_domain);
             *end = Module1._encode_pointer(callback);
             Module1.__onexitend_app_domain = Module1._encode_pointer(end + 1);
-        }
-
-        [Fact]
-        public void NotificationsReachTheSubscribers()
-        {
-            List<string> seen = new List<string>();
-            Action<bool, string> configChanged = (added, id) => seen.Add(added + " " + id);
-            Action<string> defaultChanged = id => seen.Add("default " + id);
-            CoreAudEvents.DeviceConfigChanged += configChanged;
-            CoreAudEvents.DefaultDeviceChanged += defaultChanged;
-            fixed (char* id = "{0.0.0}.{speakers}")
-            {
-                Module1.OnDeviceAdded(null, id);
-                Module1.OnDeviceRemoved(null, id);
-                Module1.OnDeviceStateChanged(null, id, 4);
-                Module1.OnDefaultDeviceChanged(null, 1, 0, id);
-                Module1.OnDefaultDeviceChanged(null, 0, 0, id);
-            }
-            CoreAudEvents.DeviceConfigChanged -= configChanged;
-            CoreAudEvents.DefaultDeviceChanged -= defaultChanged;
-            Assert.Equal(new[] { "True {0.0.0}.{speakers}", "False {0.0.0}.{speakers}", "False {0.0.0}.{speakers}", "default {0.0.0}.{speakers}" }, seen);
         }
 
         [Fact]

@@ -1,12 +1,16 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using CoreAudLib;
 using Xunit;
 
 namespace Tests.CoreAudLib
 {
     /// <summary>
-    /// C1: a CoreAudUm made the way the module makes it, over endpoints added to the audio
+    /// C1 and C2: a CoreAudUm made the way the module makes it, over endpoints added to the audio
     /// endpoint service's stand-in.
     /// </summary>
+    [Collection("Core Audio")]
     public unsafe class PlaybackDeviceTests
     {
         const int Playback = 0, Recording = 1, Active = 1, Unplugged = 8;
@@ -17,6 +21,11 @@ namespace Tests.CoreAudLib
         [DllImport("libmmdevapi.so")]
         static extern void RemoveEndpoints();
 
+        static CoreAudUm* Create()
+        {
+            return Module1.ConstructCoreAudioNative((CoreAudUm*)Module1.@new((ulong)sizeof(CoreAudUm)));
+        }
+
         static CoreAudUm* CreateWithEndpoints()
         {
             RemoveEndpoints();
@@ -25,7 +34,7 @@ namespace Tests.CoreAudLib
             AddEndpoint(Recording, "{0.0.1}.{microphone}", "Microphone", "High Definition Audio Device", Active, &format, 18);
             format.nChannels = 8;
             AddEndpoint(Playback, "{0.0.0}.{hdmi}", "Digital Output", "HDMI Audio", Unplugged, &format, 18);
-            return Module1.ConstructCoreAudioNative((CoreAudUm*)Module1.@new((ulong)sizeof(CoreAudUm)));
+            return Create();
         }
 
         [Fact]
@@ -97,6 +106,32 @@ namespace Tests.CoreAudLib
             Assert.Equal("Spea", new string(text));
             Assert.Equal('x', text[5]);
             Module1.DisposeCoreAudioNative(audio, 1);
+        }
+    
+        [Fact]
+        public void NotificationsReachTheSubscribersUntilThePlayerIsGone()
+        {
+            List<string> seen = new List<string>();
+            Action<bool, string> configChanged = (added, id) => seen.Add(added + " " + id);
+            Action<string> defaultChanged = id => seen.Add("default " + id);
+            WAVEFORMATEXTENSIBLE format = default;
+            RemoveEndpoints();
+            CoreAudUm* audio = Create();
+            CoreAudEvents.DeviceConfigChanged += configChanged;
+            CoreAudEvents.DefaultDeviceChanged += defaultChanged;
+            AddEndpoint(Playback, "{0.0.0}.{speakers}", "Speakers", "", Active, &format, 18);
+            RemoveEndpoints();
+            fixed (char* id = "{0.0.0}.{speakers}")
+            {
+                Module1.OnDeviceStateChanged(null, id, Unplugged);
+                Module1.OnDefaultDeviceChanged(null, Recording, 0, id);
+                Module1.OnDefaultDeviceChanged(null, Playback, 0, id);
+            }
+            Module1.DisposeCoreAudioNative(audio, 1);
+            AddEndpoint(Playback, "{0.0.0}.{hdmi}", "Digital Output", "", Active, &format, 18);
+            CoreAudEvents.DeviceConfigChanged -= configChanged;
+            CoreAudEvents.DefaultDeviceChanged -= defaultChanged;
+            Assert.Equal(new[] { "True {0.0.0}.{speakers}", "False {0.0.0}.{speakers}", "False {0.0.0}.{speakers}", "default {0.0.0}.{speakers}" }, seen);
         }
     }
 }
