@@ -16,7 +16,7 @@ namespace VelsaRio
     /// </summary>
     internal static class EventProviderConnections
     {
-        internal static void Release(IConnectionPoint connectionPoint, ArrayList sinkHelpers, Func<object, int> cookieOf)
+        internal static void Release(ref IConnectionPoint connectionPoint, ArrayList sinkHelpers, Func<object, int> cookieOf)
         {
             if (connectionPoint == null)
             {
@@ -31,6 +31,7 @@ namespace VelsaRio
             {
                 Marshal.ReleaseComObject(connectionPoint);
             }
+            connectionPoint = null;
         }
     }
 
@@ -51,11 +52,7 @@ namespace VelsaRio
 
     internal sealed partial class _IAsioConfigEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IAsioConfigEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IAsioConfigEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -75,11 +72,7 @@ namespace VelsaRio
 
     internal sealed partial class _IPortConfigEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IPortConfigEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IPortConfigEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -99,11 +92,7 @@ namespace VelsaRio
 
     internal sealed partial class _IHdmiCtrlEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IHdmiCtrlEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IHdmiCtrlEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -123,11 +112,7 @@ namespace VelsaRio
 
     internal sealed partial class _IEndpointPropertyCtrlEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IEndpointPropertyCtrlEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IEndpointPropertyCtrlEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -147,11 +132,7 @@ namespace VelsaRio
 
     internal sealed partial class _IMixerCtrlEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IMixerCtrlEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IMixerCtrlEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -171,11 +152,7 @@ namespace VelsaRio
 
     internal sealed partial class _IDeviceCtrlEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IDeviceCtrlEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IDeviceCtrlEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -195,11 +172,7 @@ namespace VelsaRio
 
     internal sealed partial class _IFentetiaMSCtrlsEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IFentetiaMSCtrlsEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IFentetiaMSCtrlsEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -219,11 +192,7 @@ namespace VelsaRio
 
     internal sealed partial class _IFentetiaDLCtrlsEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IFentetiaDLCtrlsEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_IFentetiaDLCtrlsEvents_SinkHelper)sink).m_dwCookie);
     }
 
     [ComImport]
@@ -243,10 +212,6 @@ namespace VelsaRio
 
     internal sealed partial class _ICODECCtrlsEvents_EventProvider
     {
-        void Finalize()
-        {
-            EventProviderConnections.Release(m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_ICODECCtrlsEvents_SinkHelper)sink).m_dwCookie);
-            m_ConnectionPoint = null;
-        }
+        void Finalize() => EventProviderConnections.Release(ref m_ConnectionPoint, m_aEventSinkHelpers, sink => ((_ICODECCtrlsEvents_SinkHelper)sink).m_dwCookie);
     }
 }
