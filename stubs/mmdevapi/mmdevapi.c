@@ -15,7 +15,6 @@ typedef uint16_t WCHAR;
 #define S_OK 0
 #define E_NOTIMPL ((HRESULT)0x80004001)
 #define E_NOINTERFACE ((HRESULT)0x80004002)
-#define E_POINTER ((HRESULT)0x80004003)
 #define E_INVALIDARG ((HRESULT)0x80070057)
 #define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
 #define VT_EMPTY 0
@@ -224,8 +223,6 @@ static HRESULT GetCount(Collection *self, unsigned *count)
 
 static HRESULT Item(Collection *self, unsigned index, void **device)
 {
-    if (device == NULL)
-        return E_POINTER;
     *device = NULL;
     if (index >= self->count)
         return E_INVALIDARG;

@@ -32,11 +32,6 @@ void *_decode_pointer(void *pointer)
     return (void *)((uintptr_t)pointer ^ Cookie());
 }
 
-void *_encoded_null(void)
-{
-    return _encode_pointer(NULL);
-}
-
 size_t wcslen(const uint16_t *text)
 {
     size_t length = 0;
