@@ -79,10 +79,10 @@ namespace VelsaRio
         public virtual extern void SetBandBandwidth([In] int hDevice, [In] uint idxBand, [In] float Bandwidth);
 
         /// <summary>
-        /// PresetName is a single out ushort while wLength is in/out, so the caller sets wLength
-        /// before the call; Modified is returned as a uint flag.
+        /// PresetName is the caller's buffer while wLength is in/out, so the caller sets wLength
+        /// to the buffer's capacity before the call; Modified is returned as a uint flag.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void GetCurrentPreset([In] int hDevice, out ushort PresetName, [In][Out] ref uint wLength, out uint Modified);
+        public virtual extern void GetCurrentPreset([In] int hDevice, [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder PresetName, [In][Out] ref uint wLength, out uint Modified);
     }
 }

@@ -14,11 +14,11 @@ namespace VelsaRio
     public class GpioSetClass : IGpioSet, GpioSet
     {
         /// <summary>
-        /// Both arguments are ref uint, so the id buffer comes back as a single value.
+        /// The id buffer is the caller's array; the count is passed by ref.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
-        public virtual extern void EnumerateGpios(ref uint pdwGpioIds, ref uint pdwGpiosCount);
+        public virtual extern void EnumerateGpios([In][Out][MarshalAs(UnmanagedType.LPArray)] uint[] pdwGpioIds, ref uint pdwGpiosCount);
 
         /// <summary>
         /// index selects a pin; the state and amplifier type are passed as enums.

@@ -13,11 +13,11 @@ namespace VelsaRio {
     public interface IDeviceCtrl {
 
         /// <summary>
-        /// pDeviceList is marshalled as a single int, so only the first handle reaches managed code
-        /// even when pDevicesFound is higher.
+        /// pDeviceList is the caller's array of at least MaxDevices entries; pDevicesFound reports
+        /// how many handles the service wrote into it.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        void EnumerateDevices([In] uint MaxDevices, out int pDeviceList, out uint pDevicesFound);
+        void EnumerateDevices([In] uint MaxDevices, [Out][MarshalAs(UnmanagedType.LPArray)] int[] pDeviceList, out uint pDevicesFound);
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetDeviceType([In] int hDevice, out DeviceType pDeviceType);
         [MethodImpl(MethodImplOptions.InternalCall)]

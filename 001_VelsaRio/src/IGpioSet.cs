@@ -13,11 +13,10 @@ namespace VelsaRio
     public interface IGpioSet
     {
         /// <summary>
-        /// pdwGpioIds is a single ref uint, so only one identifier crosses the boundary per call
-        /// regardless of the count reported.
+        /// pdwGpioIds is the caller's array of identifiers, one for each pin in the count reported.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
-        void EnumerateGpios(ref uint pdwGpioIds, ref uint pdwGpiosCount);
+        void EnumerateGpios([In][Out][MarshalAs(UnmanagedType.LPArray)] uint[] pdwGpioIds, ref uint pdwGpiosCount);
 
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -13,11 +13,11 @@ namespace VelsaRio
     public interface IInputMonitor
     {
         /// <summary>
-        /// pDeviceList and pDeviceFlags are single out values, so only one device entry and one
-        /// flag word come back regardless of MaxDevices.
+        /// pDeviceList and pDeviceFlags are the caller's arrays of at least MaxDevices entries, one
+        /// device entry and one flag word per device found.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        void GetRecordingDevices([In] uint MaxDevices, [Out] out int pDeviceList, [Out] out uint pDeviceFlags, [Out] out uint pNumDevicesFound);
+        void GetRecordingDevices([In] uint MaxDevices, [Out][MarshalAs(UnmanagedType.LPArray)] int[] pDeviceList, [Out][MarshalAs(UnmanagedType.LPArray)] uint[] pDeviceFlags, [Out] out uint pNumDevicesFound);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetConnectionState([In] int renderDev, [In] int captureDev, [In] _ZALNORIA_eInputMonitorApp eApp, [In] int bEnable);

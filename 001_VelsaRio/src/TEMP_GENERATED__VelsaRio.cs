@@ -363,13 +363,13 @@ namespace VelsaRio {
                         [InAttribute()] uint Flags);
         
         /// <summary>
-        /// PortList is a single out uint even though MaxPorts is passed alongside it. Read
-        /// PortsFound to see how many ports the native side reported.
+        /// PortList is the caller's array of at least MaxPorts entries. Read PortsFound to see how
+        /// many ports the native side reported.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         PortConfigStatus EnumeratePorts(
                         [InAttribute()] int hCODEC, 
-                        out uint PortList, 
+                        [OutAttribute()] [MarshalAs(UnmanagedType.LPArray)] uint[] PortList, 
                         [InAttribute()] uint MaxPorts, 
                         out uint PortsFound, 
                         [InAttribute()] uint Flags);

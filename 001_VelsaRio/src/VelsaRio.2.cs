@@ -6,21 +6,20 @@ namespace VelsaRio
 {
     /// <summary>
     /// COM interop interface: member order fixes the vtable layout the service expects, so methods
-    /// must not be reordered, inserted or removed here. Being dual, it also derives from
-    /// IDeviceCtrl, whose members come first in the vtable.
+    /// must not be reordered, inserted or removed here. It derives from the IUnknown-only
+    /// IDeviceCtrl, whose members are declared again first so that they keep the first slots.
     /// </summary>
     [ComImport]
     [Guid("23A9AFA3-68E0-4111-A650-11714C8C28B7")]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDeviceCtrl2 : IDeviceCtrl
     {
         /// <summary>
         /// MaxDevices caps how many handles the service writes; pDevicesFound reports how many were
-        /// written. The list comes back as a single int, so with more than one device found only
-        /// that one value reaches managed code.
+        /// written into the caller's pDeviceList, an array of at least MaxDevices entries.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        void EnumerateDevices([In] uint MaxDevices, out int pDeviceList, out uint pDevicesFound);
+        void EnumerateDevices([In] uint MaxDevices, [Out][MarshalAs(UnmanagedType.LPArray)] int[] pDeviceList, out uint pDevicesFound);
 
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         void GetDeviceType([In] int hDevice, out VelsaRio.DeviceType pDeviceType);
@@ -113,10 +112,11 @@ namespace VelsaRio
         /// <summary>
         /// This overload shares its name with the single-port GetDevicePortID above. COM calls go
         /// by vtable slot, not by name, so both must stay in this position and order or every later
-        /// method will call the wrong slot.
+        /// method will call the wrong slot. The service writes the port IDs into the caller's
+        /// pPortNIDs array, which must hold every port of the device, and their count to pNumNIDs.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        void GetDevicePortID([In] int hDevice, out uint pPortNIDs, out uint pNumNIDs);
+        void GetDevicePortID([In] int hDevice, [Out][MarshalAs(UnmanagedType.LPArray)] uint[] pPortNIDs, out uint pNumNIDs);
 
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         void QueryDevicePluggedIn([In] int hDevice, out int isPlugged);
@@ -443,12 +443,11 @@ namespace VelsaRio
         void SetBandBandwidth([In] int hDevice, [In] uint idxBand, [In] float Bandwidth);
 
         /// <summary>
-        /// PresetName is declared as a single ushort, so only one UTF-16 unit of the name can reach
-        /// managed code here. wLength is in/out: the caller passes its capacity and receives the
-        /// length the service reports. Modified is nonzero when the current settings differ from
+        /// PresetName is the caller's buffer for the UTF-16 name. wLength is in/out: the caller
+        /// passes the buffer's capacity and receives the length the service reports. Modified is nonzero when the current settings differ from
         /// the stored preset.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        void GetCurrentPreset([In] int hDevice, out ushort PresetName, [In][Out] ref uint wLength, out uint Modified);
+        void GetCurrentPreset([In] int hDevice, [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder PresetName, [In][Out] ref uint wLength, out uint Modified);
     }
 }
