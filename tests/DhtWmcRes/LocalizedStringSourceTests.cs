@@ -24,6 +24,17 @@ namespace Tests.DhtWmcRes
             source.CurrentCulture = null;
             Assert.Same(captured, source.CurrentCulture);
             Assert.Throws<KeyNotFoundException>(() => source.GetString("NoSuchResource"));
+
+            LocalizedStringSource byCulture = new LocalizedStringSource(typeof(CultureNameStrings));
+            byCulture.CurrentCulture = new CultureInfo("de-DE");
+            Assert.Equal("de-DE", byCulture.GetString("Culture"));
+            byCulture.CurrentCulture = new CultureInfo("fr-FR");
+            Assert.Equal("fr-FR", byCulture.GetString("Culture"));
+        }
+
+        static class CultureNameStrings
+        {
+            static string Culture => Thread.CurrentThread.CurrentUICulture.Name;
         }
 
         [Fact]

@@ -212,18 +212,23 @@ namespace DhtWmcRes
 
         static string GetRtfFromStringWithHeader(string strText)
         {
-            RichTextBox t = new RichTextBox();
-            t.Font = FontForInfo;
-            t.Text = strText;
-            return t.Rtf;
+            using (RichTextBox t = new RichTextBox())
+            {
+                t.Font = FontForInfo;
+                t.Text = strText;
+                return t.Rtf;
+            }
         }
 
         static string GetRtfFromStringNoHeader(string strText)
         {
-            RichTextBox t = new RichTextBox();
-            t.Font = FontForInfo;
-            t.Text = strText;
-            string sFull = t.Rtf;
+            string sFull;
+            using (RichTextBox t = new RichTextBox())
+            {
+                t.Font = FontForInfo;
+                t.Text = strText;
+                sFull = t.Rtf;
+            }
 
             // IndexOf finds the start of "f0\fs"; adding 8 skips those 5 characters and 3 more.
             // The body ends before the closing "\par" plus newline plus "}". If the marker is

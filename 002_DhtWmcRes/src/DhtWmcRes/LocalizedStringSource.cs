@@ -82,15 +82,15 @@ namespace DhtWmcRes
 
         private void EnsureContainsKey(CultureInfo culture)
         {
-            // Each culture gets its own dictionary, but all of them are filled from the same
-            // cached name and value arrays. names[i] pairs with values[i] because the values are
-            // read in the order of the names.
-            if (!tableCultureToResourceDictionary.ContainsKey(currentCulture))
+            // Each culture gets its own dictionary, filled with the values read under that
+            // culture. names[i] pairs with values[i] because the values are read in the order of
+            // the names.
+            if (!tableCultureToResourceDictionary.ContainsKey(culture))
             {
                 string[] names = StringResourceNames;
-                string[] values = StringResourceValues;
+                string[] values = GetLocalizedStringResourceValues(culture.Name);
                 Dictionary<string, string> dictionary = new Dictionary<string, string>(names.Length);
-                tableCultureToResourceDictionary[currentCulture] = dictionary;
+                tableCultureToResourceDictionary[culture] = dictionary;
                 for (int i = 0; i < names.Length; i++)
                 {
                     dictionary[names[i]] = values[i];
@@ -157,34 +157,40 @@ namespace DhtWmcRes
             // caches. Its instance therefore reads every value again under the forced culture.
             AppDomain domain = AppDomain.CreateDomain("AppDomain_" + culture);
             CultureInfo currentUICulture = Thread.CurrentThread.CurrentUICulture;
-            // An unknown culture name throws here, before the thread culture has been changed.
-            CultureInfo forcedCulture = new CultureInfo(culture);
-
-            // set to forced culture temporarily so we won't have to 
-            // update all of the different appdomains
-            Thread.CurrentThread.CurrentUICulture = forcedCulture;
-            Type type = this.GetType();
-            Assembly assembly = domain.Load(type.Assembly.FullName);
-            object retval = assembly.CreateInstance(
-                type.FullName, // Type to create
-                true, // we're ignoring case (note slightly diff meaning for Activator)
-                BindingFlags.Instance | BindingFlags.Public,
-                null, // no binding
-                new object[] { ResourceWrapperType },  //constructor parameters
-                forcedCulture, // use designated culture
-                null);   // no activation attributes
-            if (retval != null)
+            try
             {
-                LocalizedStringSource source = (LocalizedStringSource)retval;
-                string[] values = source.StringResourceValues;
-                // The previous UI culture is restored on both return paths.
-                Thread.CurrentThread.CurrentUICulture = currentUICulture;
-                return values;
-            }
-            Thread.CurrentThread.CurrentUICulture = currentUICulture;
+                // An unknown culture name throws here, before the thread culture has been changed.
+                CultureInfo forcedCulture = new CultureInfo(culture);
 
-            // An empty array, not null, when no instance could be created.
-            return new string[] { };
+                // set to forced culture temporarily so we won't have to 
+                // update all of the different appdomains
+                Thread.CurrentThread.CurrentUICulture = forcedCulture;
+                Type type = this.GetType();
+                Assembly assembly = domain.Load(type.Assembly.FullName);
+                object retval = assembly.CreateInstance(
+                    type.FullName, // Type to create
+                    true, // we're ignoring case (note slightly diff meaning for Activator)
+                    BindingFlags.Instance | BindingFlags.Public,
+                    null, // no binding
+                    new object[] { ResourceWrapperType },  //constructor parameters
+                    forcedCulture, // use designated culture
+                    null);   // no activation attributes
+                if (retval != null)
+                {
+                    LocalizedStringSource source = (LocalizedStringSource)retval;
+                    string[] values = source.StringResourceValues;
+                    return values;
+                }
+
+                // An empty array, not null, when no instance could be created.
+                return new string[] { };
+            }
+            finally
+            {
+                // The previous UI culture is restored and the domain unloaded on every path.
+                Thread.CurrentThread.CurrentUICulture = currentUICulture;
+                AppDomain.Unload(domain);
+            }
         }
 
         /// <summary>
