@@ -8,7 +8,7 @@ namespace VelsaRio
     /// COM coclass wrapper for the per-band equalizer; bands are addressed by a zero-based uint
     /// index.
     /// </summary>
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("9D5CD5EF-CC81-4202-9DDE-35D039BAC26F")]
     [ComImport]

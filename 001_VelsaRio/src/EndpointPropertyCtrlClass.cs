@@ -9,7 +9,7 @@ namespace VelsaRio
     /// </summary>
     [Guid("25EB00B7-58FD-461C-8FD0-F19041AEA4BA")]
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces("VelsaRio._IEndpointPropertyCtrlEvents\0\0")]
     [ComImport]
     public class EndpointPropertyCtrlClass : IEndpointPropertyCtrl, EndpointPropertyCtrl, _IEndpointPropertyCtrlEvents_Event

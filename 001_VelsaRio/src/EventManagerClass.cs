@@ -9,7 +9,7 @@ namespace VelsaRio
     /// </summary>
     [Guid("1635AF0A-4782-42B5-9B92-73C00D4FD2C5")]
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport]
     public class EventManagerClass : IEventManager, EventManager
     {

@@ -8,7 +8,7 @@ namespace VelsaRio
     /// COM coclass wrapper; every member is an extern call into the registered driver object, so
     /// signatures and order must match its interface exactly.
     /// </summary>
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("67F70C04-8D9A-4907-98A4-9A9220C61777")]
     [ComSourceInterfaces("VelsaRio._IFentetiaDLCtrlsEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]

@@ -8,7 +8,7 @@ namespace VelsaRio
     /// COM coclass wrapper for speaker, headphone, virtual surround and matrix settings; extern
     /// members must keep the interface order.
     /// </summary>
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("9EA40686-15A7-4781-A694-6A279B593581")]
     [ComSourceInterfaces("VelsaRio._IFentetiaMSCtrlsEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]

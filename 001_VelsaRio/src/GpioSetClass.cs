@@ -9,7 +9,7 @@ namespace VelsaRio
     /// </summary>
     [Guid("1AA5C273-1A85-4A50-BEBB-19922FDB4FB2")]
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport]
     public class GpioSetClass : IGpioSet, GpioSet
     {

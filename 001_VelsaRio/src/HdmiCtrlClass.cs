@@ -8,9 +8,9 @@ namespace VelsaRio {
     /// so member order and signatures must match the native vtable exactly.
     /// </summary>
     [ComImport]
-    [TypeLibType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("C682965C-63CC-4CE0-9312-A25E9A8344D9")]
-    [ClassInterface((short)0)]
+    [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("VelsaRio._IHdmiCtrlEvents\0\0")]
     public class HdmiCtrlClass : IHdmiCtrl, HdmiCtrl, _IHdmiCtrlEvents_Event {
 

@@ -9,7 +9,7 @@ namespace VelsaRio {
     /// </summary>
     [ComImport]
     [Guid("9EA75075-57E3-4DCE-AACC-B87637142867")]
-    [InterfaceType((short)1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAnalysis {
 
         [MethodImpl(MethodImplOptions.InternalCall)]

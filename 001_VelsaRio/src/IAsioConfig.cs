@@ -8,7 +8,7 @@ namespace VelsaRio {
     /// </summary>
     [ComImport]
     [Guid("C70C319D-2E4E-4AE9-A96C-F8419470AEEB")]
-    [InterfaceType((short)1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAsioConfig {
 
         /// <summary>

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace VelsaRio {
 
     /// <summary>
-    /// TypeLibType 4160 marks a dual, OLE-automation interface, so vtable order and DispIds both
-    /// have to stay as declared.
+    /// The FDual and FDispatchable flags mark a dual, OLE-automation interface, so vtable order and
+    /// DispIds both have to stay as declared.
     /// </summary>
     [ComImport]
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("092D3AD3-1B1F-412F-8B4E-1B0D1638E5CA")]
     public interface IBassMgrHDA {
 

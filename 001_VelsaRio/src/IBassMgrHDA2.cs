@@ -9,7 +9,7 @@ namespace VelsaRio {
     /// </summary>
     [ComImport]
     [Guid("9997261B-F206-404D-92C3-72891B2060C1")]
-    [InterfaceType((short)1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IBassMgrHDA2 {
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace VelsaRio {
     /// </summary>
     [ComImport]
     [Guid("C7A6129B-BA3B-413C-B4F1-9F47701388E6")]
-    [InterfaceType((short)1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IChannelDetection {
 
         [MethodImpl(MethodImplOptions.InternalCall)]

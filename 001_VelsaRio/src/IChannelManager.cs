@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace VelsaRio {
 
     [ComImport]
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("1B0FF263-1A4A-4D58-8EF6-FA809FDE29B9")]
     public interface IChannelManager {
 

@@ -8,7 +8,7 @@ namespace VelsaRio {
     /// Uninitialize.
     /// </summary>
     [ComImport]
-    [TypeLibType((short)4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("5FCE04E5-0C26-4FBB-89B8-9B357D23F96A")]
     public interface IControlApiA {
 

@@ -9,7 +9,7 @@ namespace VelsaRio {
     /// </summary>
     [ComImport]
     [Guid("362A59B7-9763-48FC-AFB9-DA6BEBD88CC2")]
-    [InterfaceType((short)1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDeviceCtrl {
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace VelsaRio
     /// </summary>
     [Guid("57FDE49A-7B69-4BE6-BF08-B2DB9E3BDC16")]
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport]
     public class JackAssocClass : IJackAssoc, JackAssoc
     {

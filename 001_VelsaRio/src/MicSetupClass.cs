@@ -8,7 +8,7 @@ namespace VelsaRio
     /// COM coclass wrapper for microphone processing; each setting pairs an int enable flag with an
     /// int level.
     /// </summary>
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [Guid("507C4C34-51B7-4DDC-97F0-500DF8B0E648")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]

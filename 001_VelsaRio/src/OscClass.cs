@@ -9,7 +9,7 @@ namespace VelsaRio
     /// </summary>
     [Guid("D609F84C-6C6D-4847-B937-5F9102FB106B")]
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport]
     public class OscClass : IOsc, Osc
     {

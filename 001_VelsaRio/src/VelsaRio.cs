@@ -19,12 +19,12 @@ namespace VelsaRio {
       IConnectionPoint          aConnectionPoint = null;
       // Guid(byte[]) needs exactly 16 bytes or it throws. Its first three fields are read
       // little-endian, so the bytes do not appear in the order of the text form.
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {196, 228, 163, 147, 27, 77, 56, 74, 190, 26, 193, 136, 144, 170, 98, 132});
       // If the container has no channel for this interface ID, the call fails and interop raises
       // an exception, so the fields below keep their old values.
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       // This replaces any list already held, so a second Init drops the earlier entries.
       m_aEventSinkHelpers = new ArrayList();
     }
@@ -58,10 +58,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {130, 131, 117, 91, 150, 108, 213, 71, 182, 59, 53, 35, 193, 84, 122, 85});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -89,10 +89,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {187, 246, 47, 33, 72, 192, 40, 78, 180, 230, 116, 119, 139, 42, 149, 101});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -120,10 +120,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {255, 197, 36, 175, 236, 174, 112, 70, 171, 31, 175, 148, 16, 143, 34, 58});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -151,10 +151,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {52, 200, 222, 182, 89, 17, 226, 70, 147, 46, 62, 129, 120, 18, 125, 123});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -182,10 +182,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {66, 98, 255, 253, 64, 201, 65, 79, 178, 64, 71, 116, 28, 148, 196, 251});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -213,10 +213,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {158, 233, 192, 104, 96, 164, 62, 71, 160, 136, 30, 116, 221, 102, 58, 212});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -244,10 +244,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {127, 82, 173, 196, 130, 49, 157, 75, 145, 211, 165, 51, 204, 190, 206, 88});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -275,10 +275,10 @@ namespace VelsaRio {
     void Init()
     {
       IConnectionPoint          aConnectionPoint = null;
-      Guid tmp = new Guid ((byte [])
+      Guid tmp = new Guid (
           new byte[] {81, 196, 142, 66, 126, 14, 254, 65, 176, 126, 97, 55, 219, 252, 143, 74});
       m_ConnectionPointContainer.FindConnectionPoint (ref tmp, out aConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) aConnectionPoint;
+      m_ConnectionPoint = aConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
