@@ -304,16 +304,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasDllMainReason()
 	{
-		int hasReason;
-		if (__native_dllmain_reason == uint.MaxValue)
-		{
-			hasReason = 0;
-		}
-		else
-		{
-			hasReason = 1;
-		}
-		return (byte)hasReason != 0;
+		return __native_dllmain_reason != uint.MaxValue;
 	}
 
 	/// <summary>
@@ -322,7 +313,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllProcessAttach()
 	{
-		return (byte)((__native_dllmain_reason == 1u) ? 1 : 0) != 0;
+		return __native_dllmain_reason == 1u;
 	}
 
 	/// <summary>
@@ -331,22 +322,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllProcessDetach()
 	{
-		return (byte)((__native_dllmain_reason == 0u) ? 1 : 0) != 0;
+		return __native_dllmain_reason == 0u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasVcclrItReason()
 	{
-		int hasReason;
-		if (__native_vcclrit_reason == uint.MaxValue)
-		{
-			hasReason = 0;
-		}
-		else
-		{
-			hasReason = 1;
-		}
-		return (byte)hasReason != 0;
+		return __native_vcclrit_reason != uint.MaxValue;
 	}
 
 	/// <summary>
@@ -358,42 +340,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeInitPending()
 	{
-		int hasDllMainReason;
 		if (__native_dllmain_reason == uint.MaxValue)
 		{
-			hasDllMainReason = 0;
+			return true;
 		}
-		else
-		{
-			hasDllMainReason = 1;
-		}
-		if ((byte)hasDllMainReason == 0)
+		if (__native_vcclrit_reason != uint.MaxValue)
 		{
 			return true;
 		}
-		int hasVcclrItReason;
-		if (__native_vcclrit_reason == uint.MaxValue)
-		{
-			hasVcclrItReason = 0;
-		}
-		else
-		{
-			hasVcclrItReason = 1;
-		}
-		if ((byte)hasVcclrItReason != 0)
-		{
-			return true;
-		}
-		int pending;
-		if ((byte)((__native_dllmain_reason == 1u) ? 1 : 0) == 0 && (byte)((__native_dllmain_reason == 0u) ? 1 : 0) == 0)
-		{
-			pending = 1;
-		}
-		else
-		{
-			pending = 0;
-		}
-		return (byte)pending != 0;
+		return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
 	}
 
 	/// <summary>
@@ -412,23 +367,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool ShouldRunExitCallbacks()
 	{
-		int shouldRun;
-		if (wi() && !et)
-		{
-			shouldRun = 1;
-		}
-		else
-		{
-			if (wj() && !ew)
-			{
-				shouldRun = ((__native_startup_state == __enative_startup_state.__uninitialized) ? 1 : 0);
-			}
-			else
-			{
-				shouldRun = 0;
-			}
-		}
-		return (byte)shouldRun != 0;
+		return (wi() && !et) || (wj() && !ew && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -548,7 +487,7 @@ internal partial class Module1
 	{
 		try
 		{
-			bool isLast = (byte)((Interlocked.Decrement(ref ex) == 0) ? 1 : 0) != 0;
+			bool isLast = Interlocked.Decrement(ref ex) == 0;
 			InvokeAppExitCallback();
 			if (isLast)
 			{
@@ -630,8 +569,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe NativeBlock8* AllocGcHandle(NativeBlock8* block)
 	{
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-		*(long*)block = intPtr.ToInt64();
+		*(long*)block = ((IntPtr)GCHandle.Alloc(null)).ToInt64();
 		return block;
 	}
 
@@ -641,26 +579,23 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void FreeGcHandle(NativeBlock8* block)
 	{
-		IntPtr value = new IntPtr(*(long*)block);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)block);
+		handle.Free();
 		*(long*)block = 0L;
 	}
 
 	[DebuggerStepThrough]
 	internal static unsafe NativeBlock8* SetHandleMessage(NativeBlock8* block, string message)
 	{
-		IntPtr value = new IntPtr(*(long*)block);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Target = message;
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)block);
+		handle.Target = message;
 		return block;
 	}
 
 	internal static unsafe string GetHandleMessage(NativeBlock8* block)
 	{
-		IntPtr value = new IntPtr(*(long*)block);
-		GCHandle gCHandle = (GCHandle)value;
-		return (string)gCHandle.Target;
+		GCHandle handle = (GCHandle)new IntPtr(*(long*)block);
+		return (string)handle.Target;
 	}
 
 	/// <summary>
@@ -671,8 +606,7 @@ internal partial class Module1
 	{
 		if (ManagedHandle != null)
 		{
-			IntPtr handle = new IntPtr(ManagedHandle);
-			return (ValueType)GCHandle.FromIntPtr(handle);
+			return GCHandle.FromIntPtr(new IntPtr(ManagedHandle));
 		}
 		return null;
 	}
@@ -688,16 +622,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasManagedObject()
 	{
-		int hasObject;
-		if (xr() == null)
-		{
-			hasObject = 0;
-		}
-		else
-		{
-			hasObject = 1;
-		}
-		return (byte)hasObject != 0;
+		return xr() != null;
 	}
 
 	/// <summary>
@@ -709,9 +634,8 @@ internal partial class Module1
 	{
 		if (!HasManagedObject())
 		{
-			object obj = new object();
 			ManagedHandle = null;
-			xq(obj);
+			xq(new object());
 			LockCount = 0;
 		}
 		LockCount++;
@@ -720,7 +644,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void DecrementLockCount()
 	{
-		LockCount = LockCount + -1;
+		LockCount--;
 		if (LockCount == 0)
 		{
 			xs();
@@ -780,7 +704,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void DecrementLockCountAndFree()
 	{
-		LockCount = LockCount + -1;
+		LockCount--;
 		if (LockCount == 0)
 		{
 			xs();
@@ -795,12 +719,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_m()
 	{
-		bool expected = true;
 		int result = 0;
-		if (EnsureAndCheckObject() == expected)
+		if (EnsureAndCheckObject())
 		{
 			IntPtr memory = Marshal.AllocHGlobal(256);
-			gt = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+			gt = _encode_pointer(memory.ToPointer());
 			gu = gt;
 			gs = 32ul;
 			result = 1;
@@ -815,11 +738,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool expected = true;
-		if (EnsureAndCheckObject() == expected)
+		if (EnsureAndCheckObject())
 		{
 			IntPtr memory = Marshal.AllocHGlobal(256);
-			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+			__onexitbegin_app_domain = _encode_pointer(memory.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32ul;
 		}
@@ -839,8 +761,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
 	{
-		ModuleHandle item = GetThisModuleHandle();
-		IntPtr functionPointer = item.ResolveMethodHandle((int)(nint)methodToken).GetFunctionPointer();
+		IntPtr functionPointer = GetThisModuleHandle().ResolveMethodHandle((int)(nint)methodToken).GetFunctionPointer();
 		return (delegate*<void*>)functionPointer.ToPointer();
 	}
 
@@ -853,28 +774,24 @@ internal partial class Module1
 		ReleaseActivePlayer(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		void* result = (void*)self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe uint FormatMessage(uint dwFlags, void* lpSource, uint dwMessageId, uint dwLanguageId, char* lpBuffer, uint nSize, sbyte** Arguments)
 	{
-		uint result = FormatMessageW(dwFlags, lpSource, dwMessageId, dwLanguageId, lpBuffer, nSize, Arguments);
-		return result;
+		return FormatMessageW(dwFlags, lpSource, dwMessageId, dwLanguageId, lpBuffer, nSize, Arguments);
 	}
 
 	internal static unsafe int MoveFile(char* lpExistingFileName, char* lpNewFileName)
 	{
-		int result = MoveFileW(lpExistingFileName, lpNewFileName);
-		return result;
+		return MoveFileW(lpExistingFileName, lpNewFileName);
 	}
 
 	internal static unsafe int SetCurrentDirectory(char* lpPathName)
 	{
-		int result = SetCurrentDirectoryW(lpPathName);
-		return result;
+		return SetCurrentDirectoryW(lpPathName);
 	}
 
 	/// <summary>
@@ -885,11 +802,7 @@ internal partial class Module1
 	{
 		if (iv != null)
 		{
-			Player* ptr = iv;
-			if (ptr != null)
-			{
-				DisposePlayer(ptr, 1u);
-			}
+			DisposePlayer(iv, 1u);
 			iv = null;
 		}
 	}
@@ -899,10 +812,9 @@ internal partial class Module1
 		aas(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		void* result = (void*)self;
-		return result;
+		return self;
 	}
 
 	/// <summary>
@@ -911,8 +823,7 @@ internal partial class Module1
 	internal static unsafe int GetDeviceCount(CoreAudUm* self)
 	{
 		abe(iv, 0);
-		int result = abg(iv, 0);
-		return result;
+		return abg(iv, 0);
 	}
 
 	internal static unsafe void GetDeviceId(CoreAudUm* self, int nIndex, char* deviceId, int maxlength)
@@ -1020,23 +931,20 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int OnDeviceStateChanged(CMyMMNotificationClient* self, char* pwstrDeviceId, uint dwNewState)
 	{
-		int result = 0;
 		global::CoreAudLib.CoreAudEvents.raise_DeviceConfigChanged(false, pwstrDeviceId);
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int OnDeviceAdded(CMyMMNotificationClient* self, char* pwstrDeviceId)
 	{
-		int result = 0;
 		global::CoreAudLib.CoreAudEvents.raise_DeviceConfigChanged(true, pwstrDeviceId);
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int OnDeviceRemoved(CMyMMNotificationClient* self, char* pwstrDeviceId)
 	{
-		int result = 0;
 		global::CoreAudLib.CoreAudEvents.raise_DeviceConfigChanged(false, pwstrDeviceId);
-		return result;
+		return 0;
 	}
 
 	/// <summary>
@@ -1045,12 +953,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int OnDefaultDeviceChanged(CMyMMNotificationClient* self, int flow, int role, char* pwstrDefaultDeviceId)
 	{
-		int result = 0;
 		if (flow == 0)
 		{
 			global::CoreAudLib.CoreAudEvents.raise_DefaultDeviceChanged(pwstrDefaultDeviceId);
 		}
-		return result;
+		return 0;
 	}
 
 	internal static unsafe IPrivevioApoNotificationClient* ConstructApoNotificationClient(IPrivevioApoNotificationClient* self)
@@ -1064,23 +971,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int IsEqualGUID(_GUID* rguid1, _GUID* rguid2)
 	{
-		int isEqual;
-		if (memcmp(rguid1, rguid2, 16u) == 0)
-		{
-			isEqual = 1;
-		}
-		else
-		{
-			isEqual = 0;
-		}
-		int result = isEqual;
-		return result;
+		return memcmp(rguid1, rguid2, 16u) == 0 ? 1 : 0;
 	}
 
 	internal static unsafe int CompareGuids(_GUID* guidOne, _GUID* guidOther)
 	{
-		int result = IsEqualGUID(guidOne, guidOther);
-		return result;
+		return IsEqualGUID(guidOne, guidOther);
 	}
 
 	internal static unsafe IAudioEndpointVolumeCallback* ConstructVolumeCallbackInterface(IAudioEndpointVolumeCallback* self)
@@ -1094,10 +990,9 @@ internal partial class Module1
 		zx(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		void* result = (void*)self;
-		return result;
+		return self;
 	}
 
 	/// <summary>
@@ -1106,32 +1001,27 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int OnDisplayNameChanged(CAudioSessionEvents* self, char* NewDisplayName, _GUID* EventContext)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int OnIconPathChanged(CAudioSessionEvents* self, char* NewIconPath, _GUID* EventContext)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int OnChannelVolumeChanged(CAudioSessionEvents* self, uint ChannelCount, float* NewChannelVolumeArray, uint ChangedChannel, _GUID* EventContext)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int OnGroupingParamChanged(CAudioSessionEvents* self, _GUID* NewGroupingParam, _GUID* EventContext)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe int OnSessionStateChanged(CAudioSessionEvents* self, int NewState)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static unsafe IAudioSessionEvents* ConstructSessionEventsInterface(IAudioSessionEvents* self)
@@ -1145,10 +1035,9 @@ internal partial class Module1
 		aae(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		void* result = (void*)self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe void* DisposeWaveReader(WaveFileReader* self, uint flags)
@@ -1156,10 +1045,9 @@ internal partial class Module1
 		acz(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		void* result = (void*)self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe void* DisposeSineWaveSource(SineWaveSource* self, uint flags)
@@ -1167,10 +1055,9 @@ internal partial class Module1
 		acd(self);
 		if ((flags & 1) != 0)
 		{
-			delete((void*)self);
+			delete(self);
 		}
-		void* result = (void*)self;
-		return result;
+		return self;
 	}
 
 	/// <summary>
@@ -1178,17 +1065,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int AreGuidsDifferent(_GUID* guidOne, _GUID* guidOther)
 	{
-		int isDifferent;
-		if (CompareGuids(guidOne, guidOther) == 0)
-		{
-			isDifferent = 1;
-		}
-		else
-		{
-			isDifferent = 0;
-		}
-		int result = isDifferent;
-		return result;
+		return CompareGuids(guidOne, guidOther) == 0 ? 1 : 0;
 	}
 
 	internal static unsafe global::CoreAudLib.CWasapi* ConstructWasapi(global::CoreAudLib.CWasapi* self)
@@ -1203,11 +1080,7 @@ internal partial class Module1
 	{
 		if (un != null)
 		{
-			Player* ptr = un;
-			if (ptr != null)
-			{
-				DisposePlayer(ptr, 1u);
-			}
+			DisposePlayer(un, 1u);
 		}
 	}
 }
