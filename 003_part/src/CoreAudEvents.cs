@@ -29,7 +29,7 @@ namespace CoreAudLib
 	}
 
 	/// <summary>
-	/// The module's WASAPI object; the player it uses is Module1.un.
+	/// The module's WASAPI object; the player it uses is Module1.WasapiPlayer.
 	/// </summary>
 	internal struct CWasapi
 	{

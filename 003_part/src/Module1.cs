@@ -1,4 +1,4 @@
-using b;
+using CrtImplementationDetails;
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
@@ -45,7 +45,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Counts callers of EnsureManagedObject that have not yet been matched by a decrement; the
-	/// shared object is dropped through xs() when it returns to zero.
+	/// shared object is dropped through FreeManagedObject() when it returns to zero.
 	/// </summary>
 	[FixedAddressValueType]
 	internal static int LockCount;
@@ -361,13 +361,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Exit callbacks run when wi() holds and et is clear. Otherwise they run only if wj() holds,
-	/// ew is clear and native startup is still uninitialized.
+	/// The module still needs initializing when it was started through vcclrit and is not yet
+	/// initialized per process, or when it was started through DllMain, its native part is not yet
+	/// initialized and native startup is still uninitialized.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ShouldRunExitCallbacks()
+	internal static bool NeedsInitialization()
 	{
-		return (wi() && !et) || (wj() && !ew && __native_startup_state == __enative_startup_state.__uninitialized);
+		return (StartedThroughVcclrIt() && !InitializedPerProcess) || (StartedThroughDllMain() && !InitializedNative && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -412,13 +413,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The message is stored in the support block before wm() runs, so a failure inside wm()
-	/// reports the default-appdomain text.
+	/// The message is stored in the support block before InitializeDefaultAppDomain() runs, so a
+	/// failure inside InitializeDefaultAppDomain() reports the default-appdomain text.
 	/// </summary>
 	internal static unsafe void OnInitFailedAppDomain(LanguageSupport* support)
 	{
 		SetHandleMessage((NativeBlock8*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		wm();
+		InitializeDefaultAppDomain();
 	}
 
 	/// <summary>
@@ -438,20 +439,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the exit callbacks first, then clears et. The C runtime is shut down with _cexit only
-	/// when ff is set, and ff is cleared afterwards so a second call does not run _cexit again.
+	/// Runs the exit callbacks first, then clears InitializedPerProcess. The C runtime is shut down
+	/// with _cexit only when StartedCRuntime is set, and StartedCRuntime is cleared afterwards so a
+	/// second call does not run _cexit again.
 	/// </summary>
 	internal static unsafe int OnExitCleanup(void* cookie)
 	{
 		_exit_callback();
-		et = false;
-		if (ff)
+		InitializedPerProcess = false;
+		if (StartedCRuntime)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			ff = false;
+			StartedCRuntime = false;
 		}
-		ew = false;
+		InitializedNative = false;
 		return 0;
 	}
 
@@ -467,12 +469,12 @@ internal partial class Module1
 		if (ExitHandlerState != 0 && Interlocked.Exchange(ref ExitGuard, 1) == 0)
 		{
 			// The decrement pairs with the increment in RunManagedStartup, and only the caller
-			// that brings ex to zero runs xd().
-			bool isLast = Interlocked.Decrement(ref ex) == 0;
+			// that brings AppDomainCount to zero runs UninitializeDefaultAppDomain().
+			bool isLast = Interlocked.Decrement(ref AppDomainCount) == 0;
 			_app_exit_callback();
 			if (isLast)
 			{
-				xd();
+				UninitializeDefaultAppDomain();
 			}
 		}
 	}
@@ -487,11 +489,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool isLast = Interlocked.Decrement(ref ex) == 0;
+			bool isLast = Interlocked.Decrement(ref AppDomainCount) == 0;
 			InvokeAppExitCallback();
 			if (isLast)
 			{
-				xd();
+				UninitializeDefaultAppDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -505,9 +507,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The empty try with the work in its finally makes the increment of ex and the setting of
-	/// started one step that cannot be split by an asynchronous exception. HandleUnloadFailure then
-	/// decrements only when the increment really happened.
+	/// The empty try with the work in its finally makes the increment of AppDomainCount and the
+	/// setting of started one step that cannot be split by an asynchronous exception.
+	/// HandleUnloadFailure then decrements only when the increment really happened.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
@@ -526,10 +528,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref ex);
+				Interlocked.Increment(ref AppDomainCount);
 				started = true;
 			}
-			xa(support);
+			RunStartupSteps(support);
 		}
 		catch (Exception exception)
 		{
@@ -615,14 +617,14 @@ internal partial class Module1
 	internal static unsafe void SetManagedValue(object value)
 	{
 		ManagedHandle = null;
-		xq(value);
+		StoreManagedObject(value);
 	}
 
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasManagedObject()
 	{
-		return xr() != null;
+		return GetManagedObject() != null;
 	}
 
 	/// <summary>
@@ -635,7 +637,7 @@ internal partial class Module1
 		if (!HasManagedObject())
 		{
 			ManagedHandle = null;
-			xq(new object());
+			StoreManagedObject(new object());
 			LockCount = 0;
 		}
 		LockCount++;
@@ -647,20 +649,20 @@ internal partial class Module1
 		LockCount--;
 		if (LockCount == 0)
 		{
-			xs();
+			FreeManagedObject();
 		}
 	}
 
 	[DebuggerStepThrough]
 	internal static void EnterManagedLock()
 	{
-		Monitor.Enter(xr());
+		Monitor.Enter(GetManagedObject());
 	}
 
 	[DebuggerStepThrough]
 	internal static void ExitManagedLock()
 	{
-		Monitor.Exit(xr());
+		Monitor.Exit(GetManagedObject());
 	}
 
 	/// <summary>
@@ -674,7 +676,7 @@ internal partial class Module1
 		bool result = false;
 		if (HasManagedObject())
 		{
-			Monitor.Enter(xr());
+			Monitor.Enter(GetManagedObject());
 			result = true;
 		}
 		return result;
@@ -687,7 +689,7 @@ internal partial class Module1
 		bool result = false;
 		if (HasManagedObject())
 		{
-			Monitor.Exit(xr());
+			Monitor.Exit(GetManagedObject());
 			result = true;
 		}
 		return result;
@@ -707,7 +709,7 @@ internal partial class Module1
 		LockCount--;
 		if (LockCount == 0)
 		{
-			xs();
+			FreeManagedObject();
 		}
 	}
 
@@ -723,9 +725,9 @@ internal partial class Module1
 		if (EnsureAndCheckObject())
 		{
 			IntPtr memory = Marshal.AllocHGlobal(256);
-			gt = _encode_pointer(memory.ToPointer());
-			gu = gt;
-			gs = 32ul;
+			__onexitbegin_m = _encode_pointer(memory.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32ul;
 			result = 1;
 		}
 		return result;
@@ -795,21 +797,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Clears iv after disposing, so a second call does nothing and later calls never use a freed
-	/// player.
+	/// Clears ActivePlayer after disposing, so a second call does nothing and later calls never use
+	/// a freed player.
 	/// </summary>
 	internal static unsafe void ReleaseActivePlayer(CoreAudUm* self)
 	{
-		if (iv != null)
+		if (ActivePlayer != null)
 		{
-			DisposePlayer(iv, 1u);
-			iv = null;
+			DisposePlayer(ActivePlayer, 1u);
+			ActivePlayer = null;
 		}
 	}
 
 	internal static unsafe void* DisposePlayer(Player* self, uint flags)
 	{
-		aas(self);
+		DestructPlayer(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -818,82 +820,83 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// abe runs before the count is read so that abg sees the current device list.
+	/// RefreshDevices runs before the count is read so that CountDevices sees the current device
+	/// list.
 	/// </summary>
 	internal static unsafe int GetDeviceCount(CoreAudUm* self)
 	{
-		abe(iv, 0);
-		return abg(iv, 0);
+		RefreshDevices(ActivePlayer, 0);
+		return CountDevices(ActivePlayer, 0);
 	}
 
 	internal static unsafe void GetDeviceId(CoreAudUm* self, int nIndex, char* deviceId, int maxlength)
 	{
-		abk(iv, 0, nIndex, deviceId, maxlength);
+		CopyDeviceId(ActivePlayer, 0, nIndex, deviceId, maxlength);
 	}
 
 	/// <summary>
-	/// Each per-device call turns the device ID string into an index with abh first, then asks for
-	/// playback-side information at that index.
+	/// Each per-device call turns the device ID string into an index with FindDeviceIndex first,
+	/// then asks for playback-side information at that index.
 	/// </summary>
 	internal static unsafe void GetDeviceDescription(CoreAudUm* self, char* deviceId, char* pcDescription, int maxlength)
 	{
-		int nDevInfoEx = abh(iv, deviceId);
-		abi(iv, Player.PlaybackRecord.Playback, nDevInfoEx, pcDescription, maxlength);
+		int nDevInfoEx = FindDeviceIndex(ActivePlayer, deviceId);
+		CopyDeviceDescription(ActivePlayer, Player.PlaybackRecord.Playback, nDevInfoEx, pcDescription, maxlength);
 	}
 
 	internal static unsafe void GetDeviceName(CoreAudUm* self, char* deviceId, char* pcName, int maxlength)
 	{
-		int nDevInfoEx = abh(iv, deviceId);
-		abj(iv, Player.PlaybackRecord.Playback, nDevInfoEx, pcName, maxlength);
+		int nDevInfoEx = FindDeviceIndex(ActivePlayer, deviceId);
+		CopyDeviceName(ActivePlayer, Player.PlaybackRecord.Playback, nDevInfoEx, pcName, maxlength);
 	}
 
 	internal static unsafe uint GetDeviceState(CoreAudUm* self, char* deviceId)
 	{
-		int nDevInfoEx = abh(iv, deviceId);
-		return abl(iv, Player.PlaybackRecord.Playback, nDevInfoEx);
+		int nDevInfoEx = FindDeviceIndex(ActivePlayer, deviceId);
+		return ReadDeviceState(ActivePlayer, Player.PlaybackRecord.Playback, nDevInfoEx);
 	}
 
 	internal static unsafe WAVEFORMATEXTENSIBLE* GetDeviceFormat(CoreAudUm* self, WAVEFORMATEXTENSIBLE* format, char* deviceId)
 	{
-		int nDevInfoEx = abh(iv, deviceId);
-		abm(iv, format, Player.PlaybackRecord.Playback, nDevInfoEx);
+		int nDevInfoEx = FindDeviceIndex(ActivePlayer, deviceId);
+		ReadDeviceFormat(ActivePlayer, format, Player.PlaybackRecord.Playback, nDevInfoEx);
 		return format;
 	}
 
 	internal static unsafe void QueryDeviceId(CoreAudUm* self, char* deviceId, int nMaxLength)
 	{
-		int deviceIndex = abh(iv, deviceId);
-		abq(iv, deviceId, nMaxLength);
+		int deviceIndex = FindDeviceIndex(ActivePlayer, deviceId);
+		CopySelectedDeviceId(ActivePlayer, deviceId, nMaxLength);
 	}
 
 	internal static unsafe void SelectDevice(CoreAudUm* self, char* deviceId)
 	{
-		int nDevInfoEx = abh(iv, deviceId);
-		aaw(iv, Player.PlaybackRecord.Playback, nDevInfoEx);
+		int nDevInfoEx = FindDeviceIndex(ActivePlayer, deviceId);
+		SelectDeviceAt(ActivePlayer, Player.PlaybackRecord.Playback, nDevInfoEx);
 	}
 
 	internal static unsafe void SetDeviceVolume(CoreAudUm* self, char* deviceId, float fVol)
 	{
-		int nWantedDevIdx = abh(iv, deviceId);
-		aby(iv, nWantedDevIdx, fVol);
+		int nWantedDevIdx = FindDeviceIndex(ActivePlayer, deviceId);
+		SetVolume(ActivePlayer, nWantedDevIdx, fVol);
 	}
 
 	internal static unsafe float GetDeviceVolume(CoreAudUm* self, char* deviceId)
 	{
-		int nWantedDevIdx = abh(iv, deviceId);
-		return abz(iv, nWantedDevIdx);
+		int nWantedDevIdx = FindDeviceIndex(ActivePlayer, deviceId);
+		return GetVolume(ActivePlayer, nWantedDevIdx);
 	}
 
 	internal static unsafe void SetDeviceMute(CoreAudUm* self, char* deviceId, int bMute)
 	{
-		int nWantedDevIdx = abh(iv, deviceId);
-		aca(iv, nWantedDevIdx, bMute);
+		int nWantedDevIdx = FindDeviceIndex(ActivePlayer, deviceId);
+		SetMute(ActivePlayer, nWantedDevIdx, bMute);
 	}
 
 	internal static unsafe int GetDeviceMute(CoreAudUm* self, char* deviceId)
 	{
-		int nWantedDevIdx = abh(iv, deviceId);
-		return acb(iv, nWantedDevIdx);
+		int nWantedDevIdx = FindDeviceIndex(ActivePlayer, deviceId);
+		return GetMute(ActivePlayer, nWantedDevIdx);
 	}
 
 	/// <summary>
@@ -987,7 +990,7 @@ internal partial class Module1
 
 	internal static unsafe void* DisposeVolumeCallback(CVolumeCallback* self, uint flags)
 	{
-		zx(self);
+		DestructVolumeCallback(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -1032,7 +1035,7 @@ internal partial class Module1
 
 	internal static unsafe void* DisposeSessionEvents(CAudioSessionEvents* self, uint flags)
 	{
-		aae(self);
+		DestructSessionEvents(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -1042,7 +1045,7 @@ internal partial class Module1
 
 	internal static unsafe void* DisposeWaveReader(WaveFileReader* self, uint flags)
 	{
-		acz(self);
+		DestructWaveReader(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -1052,7 +1055,7 @@ internal partial class Module1
 
 	internal static unsafe void* DisposeSineWaveSource(SineWaveSource* self, uint flags)
 	{
-		acd(self);
+		DestructSineWaveSource(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -1074,13 +1077,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Unlike ReleaseActivePlayer, this does not set un to null after disposing.
+	/// Unlike ReleaseActivePlayer, this does not set WasapiPlayer to null after disposing.
 	/// </summary>
 	internal static unsafe void ReleaseWasapiPlayer(global::CoreAudLib.CWasapi* self)
 	{
-		if (un != null)
+		if (WasapiPlayer != null)
 		{
-			DisposePlayer(un, 1u);
+			DisposePlayer(WasapiPlayer, 1u);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-using b;
+using CrtImplementationDetails;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -22,38 +22,39 @@ internal partial class Module1
 	internal static __enative_startup_state __native_startup_state;
 
 	/// <summary>
-	/// Flags of the native start-up that ShouldRunExitCallbacks, OnExitCleanup and IsFlagSet read;
-	/// ff tells that this module started the C runtime. This piece of the module sets none.
+	/// Flags of the native start-up that NeedsInitialization, OnExitCleanup and IsFlagSet read;
+	/// StartedCRuntime tells that this module started the C runtime. This piece of the module sets
+	/// none.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static bool et;
+	internal static bool InitializedPerProcess;
 
 	[FixedAddressValueType]
-	internal static bool ew;
+	internal static bool InitializedNative;
 
 	[FixedAddressValueType]
 	internal static bool ev;
 
 	[FixedAddressValueType]
-	internal static bool ff;
+	internal static bool StartedCRuntime;
 
 	/// <summary>
 	/// How many appdomains have started the module and not yet unloaded it.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static int ex;
+	internal static int AppDomainCount;
 
 	/// <summary>
 	/// The process exit table: encoded begin and end, and its capacity in entries.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static unsafe void* gt;
+	internal static unsafe void* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static unsafe void* gu;
+	internal static unsafe void* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static ulong gs;
+	internal static ulong __exit_list_size;
 
 	/// <summary>
 	/// Runs the start-up when the runtime loads the module.
@@ -77,7 +78,7 @@ internal partial class Module1
 	/// The start-up steps. Each one stores its message before it runs, so that a failure reports
 	/// the step that failed.
 	/// </summary>
-	internal static unsafe void xa(LanguageSupport* support)
+	internal static unsafe void RunStartupSteps(LanguageSupport* support)
 	{
 		OnInitFailedAppDomain(support);
 		SetHandleMessage((NativeBlock8*)support, "The C++ module failed to load during appdomain initialization.\n");
@@ -89,19 +90,19 @@ internal partial class Module1
 	/// <summary>
 	/// Initializes what the default appdomain keeps for the whole process: the process exit table.
 	/// </summary>
-	internal static void wm()
+	internal static void InitializeDefaultAppDomain()
 	{
 		_initatexit_m();
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool wi()
+	internal static bool StartedThroughVcclrIt()
 	{
 		return HasVcclrItReason();
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool wj()
+	internal static bool StartedThroughDllMain()
 	{
 		return HasDllMainReason();
 	}
@@ -109,22 +110,22 @@ internal partial class Module1
 	/// <summary>
 	/// Run by the last appdomain out: the process exit callbacks and the C runtime's cleanup.
 	/// </summary>
-	internal static unsafe void xd()
+	internal static unsafe void UninitializeDefaultAppDomain()
 	{
 		OnExitCleanup(null);
 	}
 
-	internal static unsafe void xq(object value)
+	internal static unsafe void StoreManagedObject(object value)
 	{
 		ManagedHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
-	internal static unsafe object xr()
+	internal static unsafe object GetManagedObject()
 	{
 		return ManagedHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(ManagedHandle)).Target;
 	}
 
-	internal static unsafe void xs()
+	internal static unsafe void FreeManagedObject()
 	{
 		if (ManagedHandle != null)
 		{
@@ -149,7 +150,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void _exit_callback()
 	{
-		if (RunExitTable(ref gt, ref gu))
+		if (RunExitTable(ref __onexitbegin_m, ref __onexitend_m))
 		{
 			DecrementLockCountAndFree();
 		}

@@ -171,15 +171,15 @@ internal unsafe struct _PROCESS_INFORMATION
 /// </summary>
 internal partial class Module1
 {
-	internal static unsafe void zx(CVolumeCallback* self)
+	internal static unsafe void DestructVolumeCallback(CVolumeCallback* self)
 	{
 	}
 
-	internal static unsafe void aae(CAudioSessionEvents* self)
+	internal static unsafe void DestructSessionEvents(CAudioSessionEvents* self)
 	{
 	}
 
-	internal static unsafe void acz(WaveFileReader* self)
+	internal static unsafe void DestructWaveReader(WaveFileReader* self)
 	{
 		if (self->file != null)
 		{
@@ -188,7 +188,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void acd(SineWaveSource* self)
+	internal static unsafe void DestructSineWaveSource(SineWaveSource* self)
 	{
 	}
 }

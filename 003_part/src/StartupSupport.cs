@@ -12,7 +12,7 @@ namespace System.Runtime.CompilerServices
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Progress of a start-up or shutdown step of the module.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using b;
+using CrtImplementationDetails;
 using Xunit;
 
 namespace Tests.CoreAudLib
@@ -52,7 +52,7 @@ namespace Tests.CoreAudLib
             Assert.Equal("The C++ module failed to load during registration for the unload events.\n", Module1.GetHandleMessage((NativeBlock8*)&support));
             Module1.FreeHandleSlot(&support);
 
-            System.Threading.Interlocked.Increment(ref Module1.ex);
+            System.Threading.Interlocked.Increment(ref Module1.AppDomainCount);
             AddExitCallback(&Failing);
             Exception original = new Exception("step failed");
             LanguageSupport* block = &support;

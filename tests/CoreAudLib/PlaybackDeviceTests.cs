@@ -68,7 +68,7 @@ namespace Tests.CoreAudLib
                 Assert.Equal("{0.0.0}.{hdmi}", new string(text));
             }
             Module1.DisposeCoreAudioNative(audio, 1);
-            Assert.True(Module1.iv == null);
+            Assert.True(Module1.ActivePlayer == null);
         }
 
         [Fact]
