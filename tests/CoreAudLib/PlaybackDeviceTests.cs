@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests.CoreAudLib
 {
     /// <summary>
-    /// C1 and C2: a CoreAudUm made the way the module makes it, over endpoints added to the audio
-    /// endpoint service's stand-in.
+    /// Playback devices and their notifications through a CoreAudUm made the way the module makes
+    /// it, over endpoints added to the audio endpoint service's stand-in.
     /// </summary>
     [Collection("Core Audio")]
     public unsafe class PlaybackDeviceTests
