@@ -276,13 +276,11 @@ namespace VelsaRio {
                         int bBypass);
         
         /// <summary>
-        /// pbBypass is ref rather than out, so the caller must initialise it before the call. The
-        /// first parameter is the device handle, even though its generated name differs from the
-        /// other methods.
+        /// pbBypass is ref rather than out, so the caller must initialise it before the call.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void GetBypass(
-                        int __MIDL__INoiseReducerCtrl0000, 
+                        int hDevice, 
                         ref int pbBypass);
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
