@@ -178,8 +178,7 @@ namespace DhtWmcRes
                 if (retval != null)
                 {
                     LocalizedStringSource source = (LocalizedStringSource)retval;
-                    string[] values = source.StringResourceValues;
-                    return values;
+                    return source.StringResourceValues;
                 }
 
                 // An empty array, not null, when no instance could be created.
