@@ -825,13 +825,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int GetDeviceCount(CoreAudUm* self)
 	{
-		RefreshDevices(ActivePlayer, 0);
-		return CountDevices(ActivePlayer, 0);
+		RefreshDevices(ActivePlayer, Player.PlaybackRecord.Playback);
+		return CountDevices(ActivePlayer, Player.PlaybackRecord.Playback);
 	}
 
 	internal static unsafe void GetDeviceId(CoreAudUm* self, int nIndex, char* deviceId, int maxlength)
 	{
-		CopyDeviceId(ActivePlayer, 0, nIndex, deviceId, maxlength);
+		CopyDeviceId(ActivePlayer, Player.PlaybackRecord.Playback, nIndex, deviceId, maxlength);
 	}
 
 	/// <summary>
